@@ -512,7 +512,7 @@ namespace Sugupuu
             SuguPuuDataSet sPuu = new SuguPuuDataSet();
             // Both loaders return null on failure, and that null decides whether the caller falls
             // back to a new tree.
-            sPuu = isCsv ? sPuu.loadDataFromCsvToDataSet(sPuu, fName) : sPuu.loadDataFromXMLToDataSet(sPuu, fName);
+            sPuu = isCsv ? sPuu.loadDataFromCsvToDataSet(fName) : sPuu.loadDataFromXMLToDataSet(fName);
             if (sPuu == null)
                 return false;
 
@@ -554,8 +554,8 @@ namespace Sugupuu
             // the binding source gets no original sort; the grid is re-sorted by sortColumn and sortD 
 
             EnumerableRowCollection<SuguPuuDataSet.PersonRow> pL;
-            // The unfiltered branch is a plain selection over the same rows; AsDataView gives a
-            // live view, not a copy.
+            // The unfiltered branch is a plain selection over the same rows; the view below stays
+            // live over the Person table, not a copy.
             if (!viewFilter.filtering)
                 pL = from r in sPuu.Person.AsEnumerable() select r;  // not a deaper copy  just a selection 
             else
@@ -564,8 +564,10 @@ namespace Sugupuu
             // Stops CurrentChanged from reloading panels while the data source is replaced and
             // re-sorted.
             loadSaveTime = true;
-            suguPuuView = pL.AsDataView();
+            suguPuuView = new DataView(sPuu.Person);
             personBindingSource.DataSource = suguPuuView;
+            // Under Mono the binding source sets the view's RowFilter to its own Filter.
+            personBindingSource.Filter = viewFilter.filtering ? "PersonId IN (" + string.Join(",", pL.Select(r => r.PersonId).DefaultIfEmpty(-1)) + ")" : null;
             personBindingSource.ResetBindings(false);
             // The grid is re-sorted explicitly because the new view carries no sort.
             gvColumnSort();
@@ -587,7 +589,7 @@ namespace Sugupuu
             // patch earlier config onto default   
             suguPuuDataSet.setConfig(rootPIdL, curPId, relatedPId, sortColumn, sortD, viewFilter);
             SuguPuuDataSet sPuu2 = new SuguPuuDataSet();
-            sPuu2 = isCsv ? sPuu2.loadDataFromCsvToDataSet(sPuu2, fName) : sPuu2.loadDataFromXMLToDataSet(sPuu2, fName);
+            sPuu2 = isCsv ? sPuu2.loadDataFromCsvToDataSet(fName) : sPuu2.loadDataFromXMLToDataSet(fName);
             if (sPuu2 == null)
                 return false;
             SuguPuuDataSet sPuu = mergeData(this.suguPuuDataSet, sPuu2, mergeNewPref);

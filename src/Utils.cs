@@ -24,13 +24,13 @@ namespace Sugupuu
             // "Tamm Mari".
             return l1[cnt - 1]+" "+ l1[0];
         }
-        public static string getBirthNameKey(string name, DateTime birth, int maxNameLen = 30)
+        public static string getBirthNameKey(this string name, DateTime birth, int maxNameLen = 30)
         {
             // Key is the ten-character date followed by the name key padded or cut to exactly
             // maxNameLen, so keys compare by date first, then name.
             return String.Format("{0:yyyy-MM-dd}", birth) + getNameKey(name).PadRight(maxNameLen).Substring(0, maxNameLen);
         }
-        public static List<string> SplitToWordsRegexDigPlusMinusColonPipe(string text)
+        public static List<string> SplitToWordsRegexDigPlusMinusColonPipe(this string text)
         {
             var words = new List<string>();
             // Keeps +, -, : and | inside words, so tokens such as "1:2" stay whole.
@@ -39,7 +39,7 @@ namespace Sugupuu
                 words.Add(match.Value);
             return words;
         }
-        public static List<string> SplitToWordsRegexDig(string text)
+        public static List<string> SplitToWordsRegexDig(this string text)
         {
             var words = new List<string>();
             MatchCollection matches = Regex.Matches(text, @"[\w\d]+");
@@ -48,7 +48,7 @@ namespace Sugupuu
             return words;
         }
 
-        public static List<string> SplitToWords(string text, char split)
+        public static List<string> SplitToWords(this string text, char split)
         {
             var words = new List<string>(text.Split(split));
             return words;
@@ -62,7 +62,7 @@ namespace Sugupuu
             return names;
         }
 
-        public static string dateControl(string dateStr)
+        public static string dateControl(this string dateStr)
         {
             // Both an empty string and the minimum date text count as "no date" and give an empty
             // string; an unparsable value gives null, so callers can tell the two apart.
@@ -162,7 +162,7 @@ namespace Sugupuu
         /// Expects indexes sorted ascending and without duplicates; returns a free index, or -1
         /// when none is found.
         /// </summary>
-        public static int getFreeIndex(List<int> indexes, int limit = -1)
+        public static int getFreeIndex(this List<int> indexes, int limit = -1)
         {
             int cnt = indexes.Count;
             if (cnt == 0) return 0;
