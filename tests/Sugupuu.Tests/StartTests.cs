@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using Xunit;
@@ -26,11 +27,11 @@ namespace Sugupuu.Tests
         public void StartWithoutWorkingFileMakesAnEmptyTree()
         {
             string dir = Ui.NewFolder();
-            IsikuAndmed form = null;
+            var boxes = new List<string>();
 
-            var boxes = Ui.Answering("OK", () => form = Ui.Open());
+            var form = Ui.Open(boxes);
 
-            Assert.Single(boxes);
+            Assert.Equal(new[] { "!!!" }, boxes);
             Assert.Equal(0, Ui.GridRows(form));
             Assert.True(File.Exists(Path.Combine(dir, "Sugupuu.xml")));
             form.Dispose();

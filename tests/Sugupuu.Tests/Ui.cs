@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -23,13 +26,52 @@ namespace Sugupuu.Tests
             return dir;
         }
 
-        public static IsikuAndmed Open()
+        /// <summary>
+        /// Opens the main window; the box a missing Sugupuu.xml brings is answered and its title
+        /// added to boxes.
+        /// </summary>
+        public static IsikuAndmed Open(List<string> boxes = null)
         {
-            var form = new IsikuAndmed();
-            form.Show();
-            Application.DoEvents();
+            IsikuAndmed form = null;
+            var titles = Answering("OK", () =>
+            {
+                form = new IsikuAndmed();
+                form.Show();
+                Application.DoEvents();
+            });
+            boxes?.AddRange(titles);
             return form;
         }
+
+        /// <summary>Copies the name lists from the build output into the current folder.</summary>
+        public static void CopyNameLists()
+        {
+            foreach (string f in new[] { "menNames.txt", "femaleNames.txt" })
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, f), f, true);
+            ForgetNames();
+        }
+
+        /// <summary>Lets Names read its lists again.</summary>
+        public static void ForgetNames() => typeof(Names).GetProperty("initialized").SetValue(null, false);
+
+        /// <summary>Calls a private method of the form, where a file dialog stands before it.</summary>
+        public static object Call(Form form, string method, params object[] args) =>
+            form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+
+        /// <summary>Writes a CSV file with the program's header and the culture's list separator.</summary>
+        public static string WriteCsv(string fileName, params string[] rows)
+        {
+            string sep = CultureInfo.CurrentCulture.TextInfo.ListSeparator;
+            var lines = new[] { "isik,sugu,sünd,surm,abielu,mobiil,telefon,aadress,e-mail,kood,kontrollaeg,id" }.Concat(rows)
+                .Select(l => l.Replace(",", sep));
+            File.WriteAllLines(fileName, lines, Encoding.UTF8);
+            return Path.GetFullPath(fileName);
+        }
+
+        /// <summary>The grid's column values by person name.</summary>
+        public static Dictionary<string, string> GridColumn(Form form, string column) =>
+            Find<DataGridView>(form, "personGV").Rows.Cast<DataGridViewRow>()
+                .ToDictionary(r => (string)r.Cells["NameGV"].Value, r => Convert.ToString(r.Cells[column].FormattedValue));
 
         public static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
 
