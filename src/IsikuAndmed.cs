@@ -569,7 +569,10 @@ namespace Sugupuu
             // Under Mono the binding source sets the view's RowFilter to its own Filter.
             personBindingSource.Filter = viewFilter.filtering ? "PersonId IN (" + string.Join(",", pL.Select(r => r.PersonId).DefaultIfEmpty(-1)) + ")" : null;
             personBindingSource.ResetBindings(false);
-            // The grid is re-sorted explicitly because the new view carries no sort.
+            // The grid is re-sorted explicitly because the new view carries no sort. gvColumnSort
+            // turns a repeated click on one column to descending, so a rebind keeps sortD that way.
+            oldSortColumn = sortD == ListSortDirection.Descending ? sortColumn : -1;
+            if (sortD == ListSortDirection.Descending) sortD = ListSortDirection.Ascending;
             gvColumnSort();
             loadSaveTime = false;
             refreshBindCombos();

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -100,6 +101,51 @@ namespace Sugupuu.Tests
             finally { timer.Stop(); timer.Dispose(); }
             return titles;
         }
+
+        /// <summary>
+        /// Writes Sugupuu.xml with persons given as "Name|gender|birth" and binds given as triples
+        /// (person, relative, type), each written both ways as the bind buttons do; ids run from 1.
+        /// </summary>
+        public static void WriteTree(string[] persons, params int[] binds)
+        {
+            var sPuu = new SuguPuuDataSet();
+            foreach (string p in persons)
+            {
+                string[] f = p.Split('|');
+                AddPerson(sPuu, f[0], f[1], f.Length > 2 ? f[2] : null);
+            }
+            int[] mirror = { 0, 2, 1, 3, 4, 6, 5 };
+            for (int i = 0; i < binds.Length; i += 3)
+            {
+                sPuu.Relatives.Rows.Add(binds[i], binds[i + 1], binds[i + 2]);
+                sPuu.Relatives.Rows.Add(binds[i + 1], binds[i], mirror[binds[i + 2]]);
+            }
+            sPuu.WriteXml("Sugupuu.xml", XmlWriteMode.WriteSchema);
+        }
+
+        /// <summary>Selects the rows of these persons in the grid, the first one current, as clicks do.</summary>
+        public static void Select(Form form, params string[] names)
+        {
+            var gv = Find<DataGridView>(form, "personGV");
+            var rows = gv.Rows.Cast<DataGridViewRow>().Where(r => names.Contains((string)r.Cells["NameGV"].Value)).ToList();
+            gv.CurrentCell = rows.First(r => (string)r.Cells["NameGV"].Value == names[0]).Cells["NameGV"];
+            gv.ClearSelection();
+            rows.ForEach(r => r.Selected = true);
+        }
+
+        /// <summary>Clicks the grid's column header, as the mouse does.</summary>
+        public static void SortBy(Form form, int column)
+        {
+            var gv = Find<DataGridView>(form, "personGV");
+            var args = new DataGridViewCellMouseEventArgs(column, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(gv, new object[] { args });
+        }
+
+        public static List<string> GridNames(Form form) =>
+            Find<DataGridView>(form, "personGV").Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["NameGV"].Value).ToList();
+
+        public static int Id(Form form, string name) =>
+            ((IsikuAndmed)form).suguPuuDataSet.Person.Single(r => r.Name == name).PersonId;
 
         public static int GridRows(Form form) => Find<DataGridView>(form, "personGV").Rows.Count;
 
