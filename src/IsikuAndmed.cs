@@ -405,6 +405,8 @@ namespace Sugupuu
         {
             IsikuAndmed f = (IsikuAndmed)Form.ActiveForm;
             Utils.EnableControlsExcept(f, doNotEnableAgain);
+            // Enabling also turns on bind buttons that the work itself has just turned off.
+            refreshBindPersonControls();
         }
 
         private void saveState(SuguPuuDataSet sPuu, bool noBind = false)

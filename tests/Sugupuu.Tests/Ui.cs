@@ -85,21 +85,30 @@ namespace Sugupuu.Tests
         public static List<string> Answering(string answer, Action action)
         {
             var titles = new List<string>();
+            OnModal(f =>
+            {
+                Button b = f.Controls.OfType<Button>().FirstOrDefault(x => x.Text == answer);
+                if (b == null) return false;
+                titles.Add(f.Text);
+                b.PerformClick();
+                return true;
+            }, action);
+            return titles;
+        }
+
+        /// <summary>Runs action while handle is offered each modal form that opens, until it takes it.</summary>
+        public static void OnModal(Func<Form, bool> handle, Action action)
+        {
+            var taken = new HashSet<Form>();
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                {
-                    Button b = f.Controls.OfType<Button>().FirstOrDefault(x => x.Text == answer);
-                    if (b == null) continue;
-                    titles.Add(f.Text);
-                    b.PerformClick();
-                }
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !taken.Contains(f)).ToList())
+                    if (handle(f)) taken.Add(f);
             };
             timer.Start();
             try { action(); }
             finally { timer.Stop(); timer.Dispose(); }
-            return titles;
         }
 
         /// <summary>
