@@ -15,7 +15,7 @@ namespace Sugupuu.Tests
 
         // Grandparents Jaan and Liis, their sons Peeter and Toomas, Peeter's wife Mari and son Ants,
         // Ants's wife Kristi, ex-wife Kati, son Karl and step-son Rasmus, Toomas's son Mikk.
-        static IsikuAndmed OpenFamily(string root = "Ants Tamm")
+        internal static IsikuAndmed OpenFamily(string root = "Ants Tamm")
         {
             Ui.NewFolder();
             Ui.WriteTree(Family, 1, 2, 3, 1, 3, 2, 2, 3, 2, 1, 5, 2, 2, 5, 2, 3, 4, 3, 3, 6, 2, 4, 6, 2,
@@ -26,7 +26,7 @@ namespace Sugupuu.Tests
             return form;
         }
 
-        static void Relate(IsikuAndmed form, string current, string related)
+        internal static void Relate(IsikuAndmed form, string current, string related)
         {
             IsikuAndmed.relatedPId = Ui.Id(form, related);
             Ui.Select(form, current);
