@@ -8,9 +8,9 @@ namespace Sugupuu.Tests
     {
         static readonly string[] Family =
         {
-            "Jaan Tamm|M|01.01.1920", "Liis Tamm|N|01.01.1922", "Peeter Tamm|M|01.01.1950", "Mari Tamm|N|01.01.1952",
-            "Toomas Tamm|M|01.01.1948", "Ants Tamm|M|01.01.1975", "Kati Kask|N|01.01.1977", "Kristi Tamm|N|01.01.1976",
-            "Karl Tamm|M|01.01.1999", "Mikk Tamm|M|01.01.1980", "Rasmus Rebane|M|01.01.1995",
+            "Jaan Tamm|M|12.03.1920", "Liis Tamm|N|23.05.1922", "Peeter Tamm|M|14.02.1950", "Mari Tamm|N|05.11.1952",
+            "Toomas Tamm|M|30.08.1948", "Ants Tamm|M|17.04.1975", "Kati Kask|N|09.06.1977", "Kristi Tamm|N|21.10.1976",
+            "Karl Tamm|M|03.12.1999", "Mikk Tamm|M|28.07.1980", "Rasmus Rebane|M|11.09.1995",
         };
 
         // Grandparents Jaan and Liis, their sons Peeter and Toomas, Peeter's wife Mari and son Ants,

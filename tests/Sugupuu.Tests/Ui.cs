@@ -156,6 +156,35 @@ namespace Sugupuu.Tests
         public static int Id(Form form, string name) =>
             ((IsikuAndmed)form).suguPuuDataSet.Person.Single(r => r.Name == name).PersonId;
 
+        static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+
+        /// <summary>
+        /// Clicks the button, chooses path and file type (1 XML, 2 CSV) in the file dialog that
+        /// opens, and answers the other boxes with the caption answer; returns their titles.
+        /// </summary>
+        public static List<string> ThroughFileDialog(Form form, string button, string path, int type, string answer = "OK")
+        {
+            var titles = new List<string>();
+            OnModal(f =>
+            {
+                var combos = All(f).OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).ToList();
+                var types = combos.FirstOrDefault(c => c.Items.Count > 0 && c.Items[0].ToString().Contains("formaat"));
+                if (types != null)
+                {
+                    types.SelectedIndex = type - 1;
+                    combos.Single(c => c != types).Text = path;
+                    All(f).OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+                    return true;
+                }
+                Button a = f.Controls.OfType<Button>().FirstOrDefault(x => x.Text == answer);
+                if (a == null) return false;
+                titles.Add(f.Text);
+                a.PerformClick();
+                return true;
+            }, () => Click(form, button));
+            return titles;
+        }
+
         public static int GridRows(Form form) => Find<DataGridView>(form, "personGV").Rows.Count;
 
         public static SuguPuuDataSet.PersonRow AddPerson(SuguPuuDataSet sPuu, string name, string gender, string birth = null)
