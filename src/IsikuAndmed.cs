@@ -572,7 +572,8 @@ namespace Sugupuu
             personBindingSource.Filter = viewFilter.filtering ? "PersonId IN (" + string.Join(",", pL.Select(r => r.PersonId).DefaultIfEmpty(-1)) + ")" : null;
             personBindingSource.ResetBindings(false);
             // The grid is re-sorted explicitly because the new view carries no sort. gvColumnSort
-            // turns a repeated click on one column to descending, so a rebind keeps sortD that way.
+            // turns the direction on a repeated click of one column, so a rebind sets up the state
+            // from which it gives back sortD.
             oldSortColumn = sortD == ListSortDirection.Descending ? sortColumn : -1;
             if (sortD == ListSortDirection.Descending) sortD = ListSortDirection.Ascending;
             gvColumnSort();
