@@ -85,15 +85,18 @@ namespace Sugupuu.Tests
         public static List<string> Answering(string answer, Action action)
         {
             var titles = new List<string>();
-            OnModal(f =>
-            {
-                Button b = f.Controls.OfType<Button>().FirstOrDefault(x => x.Text == answer);
-                if (b == null) return false;
-                titles.Add(f.Text);
-                b.PerformClick();
-                return true;
-            }, action);
+            OnModal(f => Answer(f, answer, titles), action);
             return titles;
+        }
+
+        /// <summary>Clicks the box's button with the caption answer and notes its title, if it has one.</summary>
+        static bool Answer(Form box, string answer, List<string> titles)
+        {
+            Button b = box.Controls.OfType<Button>().FirstOrDefault(x => x.Text == answer);
+            if (b == null) return false;
+            titles.Add(box.Text);
+            b.PerformClick();
+            return true;
         }
 
         /// <summary>Runs action while handle is offered each modal form that opens, until it takes it.</summary>
@@ -176,11 +179,7 @@ namespace Sugupuu.Tests
                     All(f).OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
                     return true;
                 }
-                Button a = f.Controls.OfType<Button>().FirstOrDefault(x => x.Text == answer);
-                if (a == null) return false;
-                titles.Add(f.Text);
-                a.PerformClick();
-                return true;
+                return Answer(f, answer, titles);
             }, () => Click(form, button));
             return titles;
         }
