@@ -443,7 +443,9 @@ namespace Sugupuu
             var filteredRelatives = from r in suguPuuDataSet.Relatives.AsEnumerable()
                                     where viewFilter.filterPIds.Contains(r.PersonId) && viewFilter.filterPIds.Contains(r.PersonRelativeId)
                                     select r;
-            sPuu2.Relatives.Merge(filteredRelatives.CopyToDataTable<SuguPuuDataSet.RelativesRow>());
+            // CopyToDataTable throws on an empty sequence, for example a single filtered person.
+            if (filteredRelatives.Any())
+                sPuu2.Relatives.Merge(filteredRelatives.CopyToDataTable<SuguPuuDataSet.RelativesRow>());
             // Turning constraints back on checks the copied rows at once, so a relation pointing
             // at a person that was not copied fails here.
             sPuu2.EnforceConstraints = true;
@@ -1926,8 +1928,9 @@ namespace Sugupuu
             if (rootPIdL.Contains(curPId)) return;  // nothing to do user mistake 
             waitBeginWorking();
             Person currPerson = suguPuuDataSet.getPersonFromPId(curPId);
-            // getPersonFromPId returns null for an unknown id, for example when curPId is -1, and
-            // the next line would then throw.
+            // getPersonFromPId returns null for an unknown id, for example when curPId is -1 in an
+            // empty tree; then there is nobody to make a root.
+            if (currPerson == null) { waitEndWorking(); return; }
             if (currPerson.rootPId > 0 
                 && rootPIdL.Contains(currPerson.rootPId))
             {                                       // replace the old root 

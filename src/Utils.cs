@@ -109,7 +109,7 @@ namespace Sugupuu
             if (!DateTime.TryParse(dateStr, out dateTime))
             {
                 int year;
-                if (!Int32.TryParse(dateStr, out year))
+                if (!Int32.TryParse(dateStr, out year) || year < 1 || year > 9999)
                 {
                     return false;
                 }
@@ -175,10 +175,10 @@ namespace Sugupuu
             {
                 i++;
             }
-            // A gap inside the list gives -1 rather than the gap; only the slot after an unbroken
-            // run 0..n-1 is offered, and only if it is below limit.
-            if (i < indexes.Count) return -1;
-            if (limit == -1) return -1;
+            // A gap inside the list is the first free slot, e.g. [0,2] gives 1; after an unbroken
+            // run 0..n-1 the slot n is offered if it is below limit, or with no limit (-1).
+            if (i < indexes.Count) return i;
+            if (limit == -1) return i;
             return i < limit ? i : -1;
         }
 

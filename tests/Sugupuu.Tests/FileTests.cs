@@ -94,6 +94,29 @@ namespace Sugupuu.Tests
             Assert.Equal(Ui.Id(form, "Mari Tamm"), saved.getConfigInt("curPId"));
             Assert.Equal(peeter, saved.getConfigInt("relatedPId"));
             Assert.Equal(11, form.suguPuuDataSet.Person.Count());
+
+            Ui.Click(form, "filterClearBtn");
+            Ui.Select(form, "Kati Kask");
+            Ui.Click(form, "filterAddSelectedBtn");
+            Ui.Click(form, "filterBtn");
+            path = Path.GetFullPath("kati.xml");
+            Assert.Equal(new[] { "Hoiatus" }, Ui.ThroughFileDialog(form, "saveToDiskBtn", path, 1));
+            saved = new SuguPuuDataSet().loadDataFromXMLToDataSet(path);
+            Assert.Equal(new[] { "Kati Kask" }, saved.Person.Select(r => r.Name));
+            Assert.Empty(saved.Relatives);
+            form.Dispose();
+        }
+
+        [Fact]
+        public void CsvDatesTakeABareYearAndLeaveAYearOutOfRangeEmpty()
+        {
+            var form = RelationTests.OpenFamily();
+            string path = Ui.WriteCsv("aastad.csv", "Jaan Tamm,M,1923,0,,,,,,0,,1", "Mari Tamm,N,12345,,,,,,,A,,2");
+
+            Assert.Empty(Ui.ThroughFileDialog(form, "loadFromDiskBtn", path, 2));
+
+            Assert.Equal(new[] { "01.01.1923", "", "" }, new[] { "Jaan Tamm|BirthGV", "Jaan Tamm|DeathGV", "Mari Tamm|BirthGV" }
+                .Select(c => Ui.GridColumn(form, c.Split('|')[1])[c.Split('|')[0]]));
             form.Dispose();
         }
 

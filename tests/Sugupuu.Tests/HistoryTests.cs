@@ -53,7 +53,7 @@ namespace Sugupuu.Tests
         [InlineData(new[] { 3, 4 }, 10, 2)]
         [InlineData(new[] { 0, 1 }, 3, 2)]
         [InlineData(new[] { 0, 1, 2 }, 3, -1)]
-        [InlineData(new[] { 0, 1 }, -1, -1)]
+        [InlineData(new[] { 0, 1 }, -1, 2)]
         public void GetFreeIndexGivesTheFreeSlotBesideTheTakenOnes(int[] taken, int limit, int free)
         {
             Assert.Equal(free, new List<int>(taken).getFreeIndex(limit));

@@ -119,17 +119,17 @@ namespace Sugupuu.Tests
 
             Ui.Select(form, "Jaan Tamm");
             Ui.Click(form, "makeRootBtn");
-            IsikuAndmed.relatedPId = Ui.Id(form, "Mari Tamm");
-            Ui.Select(form, "Jaan Tamm", "Mari Tamm");
+            IsikuAndmed.relatedPId = Ui.Id(form, "Ants Tamm");
+            Ui.Select(form, "Jaan Tamm", "Ants Tamm");
             Assert.Single(Ui.Answering("Katkestan?", () => Ui.Click(form, "deletePersonBtn")));
             Assert.Equal(3, Ui.GridRows(form));
 
             Assert.Single(Ui.Answering("Kustutan?", () => Ui.Click(form, "deletePersonBtn")));
 
-            int ants = Ui.Id(form, "Ants Tamm");
-            Assert.Equal(new[] { "Ants Tamm" }, Ui.GridNames(form));
-            Assert.Equal(ants, IsikuAndmed.curPId);
-            Assert.Equal(ants, IsikuAndmed.relatedPId);
+            int mari = Ui.Id(form, "Mari Tamm");
+            Assert.Equal(new[] { "Mari Tamm" }, Ui.GridNames(form));
+            Assert.Equal(mari, IsikuAndmed.curPId);
+            Assert.Equal(mari, IsikuAndmed.relatedPId);
             Assert.Empty(form.suguPuuDataSet.Relatives);
             Assert.Equal("ISE", form.suguPuuDataSet.Person.Single().RootRelation);
             form.Dispose();
@@ -151,6 +151,11 @@ namespace Sugupuu.Tests
             Assert.StartsWith("ema", rel["Mari Tamm"]);
             Assert.Equal("02V", code["Jaan Tamm"]);
             Assert.Equal("01V", code["Mari Tamm"]);
+
+            Ui.Click(form, "newTreeBtn");
+            Ui.Click(form, "makeRootBtn");
+            Assert.Empty(IsikuAndmed.rootPIdL);
+            Assert.True(Ui.Find<Button>(form, "addPersonBtn").Enabled);
             form.Dispose();
         }
 
