@@ -304,6 +304,7 @@ namespace Sugupuu
             // every sibling list would contain the starting person.
             rSistersBrothersAll = rParentsAll.Chain(null, rChildrenAll)
                 .Except("Õed-vennad", rSelf);
+            rSistersBrothersAll.rName = "rSistersBrothersAll";
             rels.Add("rSistersBrothersAll", rSistersBrothersAll);
 
             // Full siblings are the children reached through the father intersected with those

@@ -122,14 +122,11 @@ namespace Sugupuu
 
         public static List<int> findPIdsFromPersonL(string findName, TextFindModes findMode, TextFindFields findField, List<Person> personL)
         {
-            // Only Name is told apart here, so All and AllExtended both search the text fields.
-            return findPIdsFromSearchList(findName, findMode, findField == TextFindFields.Name ? getSearchListFromName(personL) : getSearchListFromAllFields(personL));
+            return findPIdsFromSearchList(findName, findMode, findField == TextFindFields.Name ? getSearchListFromName(personL) : findField == TextFindFields.All ? getSearchListFromAllFields(personL) : getSearchListFromAllExtendedFields(personL));
         }
         public static List<int> findPIdsFromGridView(string findName, TextFindModes findMode, TextFindFields findField, DataGridView personGV)
         {
-            // Only Name is told apart here, so All and AllExtended both search the extended
-            // fields.
-            return findPIdsFromSearchList(findName, findMode, findField == TextFindFields.Name ? getSearchListFromName(personGV) : getSearchListFromAllExtendedFields(personGV));
+            return findPIdsFromSearchList(findName, findMode, findField == TextFindFields.Name ? getSearchListFromName(personGV) : findField == TextFindFields.All ? getSearchListFromAllFields(personGV) : getSearchListFromAllExtendedFields(personGV));
         }
 
         public static List<SearchListItem> getSearchListFromName(SuguPuuDataSet sPuu)
@@ -212,7 +209,7 @@ namespace Sugupuu
             if (findTxt == "") return null;
             // This must run before the masked-blank replacement. Otherwise the second backslash
             // and the space of a doubled backslash would be read as a masked blank.
-            findTxt = findTxt.Replace(@"\\ ", @"\ZZZ"); // Protects escapesequence for findTxt's regexp \ZZZ
+            findTxt = findTxt.Replace(@"\\ ", @"\ZZZ "); // Protects escapesequence for findTxt's regexp \ZZZ
             findTxt = findTxt.Replace(@"\ ", " ".Replace(" ","\u00A0")).Trim(); //Replaces masked blanks in searchtext with special space after protection for backslash
             // Catches text that held only spaces before Trim.
             if (findTxt == "") return null;
@@ -224,14 +221,14 @@ namespace Sugupuu
                 words[i] = Regex.Escape(words[i]); //Preserve regexp character interpretation
             }
             // The case rule is the same as in the other modes: any capital letter turns IgnoreCase
-            // off.
-            return findTxt.Any(char.IsUpper) ? new Regex($"{string.Join(".+", words)}.*") : new Regex($"{string.Join(".+", words)}.*", RegexOptions.IgnoreCase);
+            // off. The masked backslash's placeholder does not count.
+            return findTxt.Replace(@"\ZZZ", "").Any(char.IsUpper) ? new Regex($"{string.Join(".+", words)}.*") : new Regex($"{string.Join(".+", words)}.*", RegexOptions.IgnoreCase);
         }
 
         public string expressionString()
         {
             // An empty search gives an empty expression, so nothing is shown.
-            if (findTxt == "") return "";
+            if (string.IsNullOrEmpty(findTxt)) return "";
             var expression = $"Tekstiotsing({findTxt},";
             expression += findField == TextFindFields.Name ? "Nimi" : findField == TextFindFields.All ? "Tekstiväljad" : "Txt|Kp|Sugu|K";
             expression += ",";

@@ -33,6 +33,9 @@ namespace Sugupuu.Tests
             Assert.Equal("Sisaldab", Ui.Find<Button>(form, "findModeBtn").Text);
             Ui.Find<TextBox>(form, "findTxtTbx").Text = "1977";
             Ui.Click(form, "findTxtBtn");
+            Assert.Equal(seen[10], IsikuAndmed.curPId);
+            Ui.Click(form, "findFieldBtn");
+            Ui.Click(form, "findTxtBtn");
             Assert.Equal(Ui.Id(form, "Kati Kask"), IsikuAndmed.curPId);
             form.Dispose();
         }
@@ -42,6 +45,7 @@ namespace Sugupuu.Tests
         [InlineData(TextFindModes.Matching, "Mari Tamm", "1")]
         [InlineData(TextFindModes.Matching, @"anne\ mari", "3")]
         [InlineData(TextFindModes.Matching, "  ", null)]
+        [InlineData(TextFindModes.Matching, @"jüri\\ saar", "4")]
         [InlineData(TextFindModes.Contains, "tamm ari", "1 2")]
         [InlineData(TextFindModes.Contains, "Tamm ari", "1")]
         [InlineData(TextFindModes.ContainsOne, "kask MARI", "2")]
@@ -55,6 +59,7 @@ namespace Sugupuu.Tests
                 new SearchListItem { pId = 1, txt = "Mari Tamm" },
                 new SearchListItem { pId = 2, txt = "MARI TAMM" },
                 new SearchListItem { pId = 3, txt = "Anne Mari Kask" },
+                new SearchListItem { pId = 4, txt = @"Jüri\ Saar" },
             };
 
             var ids = findPIdsFromSearchList(text, mode, list);
@@ -109,6 +114,10 @@ namespace Sugupuu.Tests
             Ui.Find<TextBox>(form, "findTxtTbx").Text = "Ants";
             Ui.Click(form, "removeFinderBtn");
             Assert.Equal("Filter: \n  0/11", FilterText(form));
+            Ui.Select(form, "Peeter Tamm");
+            Ui.Find<ListBox>(form, "relChoiceLbx").SelectedItem = "Õed-vennad";
+            Ui.Click(form, "addFilterRelBtn");
+            Assert.Equal(new[] { Ui.Id(form, "Toomas Tamm") }, form.viewFilter.filterPIds);
             form.Dispose();
         }
 
