@@ -62,6 +62,7 @@ namespace Sugupuu
             DialogResult result = DialogResult.None;
             NimiUueleFiltrile f = new NimiUueleFiltrile();
             result = f.ShowDialog(this);
+            f.Dispose();
             if (result == DialogResult.OK)
             {
                 // Names stay unique within the list, so a duplicate is refused with a message.

@@ -736,7 +736,7 @@ namespace Sugupuu
             row["RelationsKey"] = "";
             // The root is stored negated to mark it as an id from the merged tree.
             // transferRootRowsIds turns it back into a positive translated id. Example: rootPId 7
-            // is stored as -7 and later becomes -(-translatePId[7]).
+            // is stored as -7 and later becomes translatePId[7].
             row["RootPId"] = -p.rootPId;
             return row;
         }
@@ -810,7 +810,7 @@ namespace Sugupuu
                 // change rootPId from negative old id to corresponding new one 
                 rI = r.IsRootPIdNull() ? 0 : r.RootPId;
                 if (rI < 0)
-                    r.RootPId = -translatePId[-rI];
+                    r.RootPId = translatePId[-rI];
             }
             sPuu1.Person.AcceptChanges();
         }
@@ -1622,7 +1622,7 @@ namespace Sugupuu
                 return (bool)StringExtensions.ErrorMessage("Filtreeritud isikute tabel on tühi!", "Viga!", false);
 
             saveFDialog1.Filter = "Sugupuu XML formaat|*.XML" + "|" + "Sugupuud CSV formaat|*.CSV";
-            openFDialog1.Title = "Salvestage sugupuu XML fail";
+            saveFDialog1.Title = "Salvestage sugupuu XML fail";
 
             if (saveFDialog1.ShowDialog() != DialogResult.OK) return false;
             // Blocks overwriting the working file, compared against the full path in the program

@@ -54,9 +54,8 @@ namespace Sugupuu
             {
                 if (name is null || name.Length <= 2)
                     continue;
-                // Strips the brackets, so ">Yves<" becomes "Yves". A duplicate name makes Add
-                // throw, and nothing here catches it.
-                nameDict.Add(name.Substring(1, name.Length - 2), gender);
+                // Strips the brackets, so ">Yves<" becomes "Yves". A name listed twice is kept once.
+                nameDict[name.Substring(1, name.Length - 2)] = gender;
             }
             return true;
         }

@@ -1182,8 +1182,8 @@ namespace Sugupuu
       string names = "{";
       foreach (var id in pIdL)
         names += sPuu.getPersonNameBirthFromPId(id) + ",";
-      // With an empty list the opening brace is cut off and the result is just "}".
-      return names.Substring(0, names.Length - 1) + "}";
+      // The last comma is cut off; an empty list gives "{}".
+      return names.TrimEnd(',') + "}";
     }
 
     // Used in message boxes
