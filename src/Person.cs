@@ -49,20 +49,16 @@ namespace Sugupuu
             for (int i = 0; i < x;i++)
             {
                 string[] relA =l1[i].Split(':');
-                // Field 3 holds the relation type and field 2 the gender, so the variables named
-                // relGender and relType hold the opposite values.
-                relGender = relA[3];
-                relType = relA[2];
-                fullRel += relGender + relType;
-                rel += relGender;
-                hostRel += relGender;
-                if (i >= x - 2) hostRel += relType;
-                if (i == x - 1) rel += relType;
-                // relTypeL and genderL receive the relation type and gender from those swapped
-                // variables, so each RelationTypeAndGender below gets a type number and a gender.
-                Int32.TryParse(relGender, out int rt);
+                relType = relA[3];
+                relGender = relA[2];
+                fullRel += relType + relGender;
+                rel += relType;
+                hostRel += relType;
+                if (i >= x - 2) hostRel += relGender;
+                if (i == x - 1) rel += relGender;
+                Int32.TryParse(relType, out int rt);
                 relTypeL.Add(rt);
-                genderL.Add(relType);
+                genderL.Add(relGender);
             }
             string relName = "";
                 RelationNames.N.TryGetValue(fullRel, out relName);

@@ -77,7 +77,7 @@ namespace Sugupuu
                 {
                     if (token == null || prevSType != "V" && prevSType != "L" && prevSType != "v" && prevSType != "l")
                         return false;
-                    token.extratType = sType;
+                    token.extraType = sType;
                     prevSType = sType;
                     token.extraNr = nr;
                     token.tokenStr += s;
@@ -110,7 +110,7 @@ namespace Sugupuu
     {
         public string tType = "";
         public int tokenNr;
-        public string extratType = "";
+        public string extraType = "";
         // extensions (X, Z, a) may have extra numbers
         public int extraNr;
         public string tokenStr = "";

@@ -777,7 +777,7 @@ namespace Sugupuu
 
       // Code to parent 1
       int tokenCount = parent1.node.tokenL.Count;
-      string parent1tokenTypeBack = parent1.node.tokenL[tokenCount - 1].extratType;
+      string parent1ExtraTypeBack = parent1.node.tokenL[tokenCount - 1].extraType;
 
       // Code to parent 2
       int tokenCount2 = parent2.node.tokenL.Count;
@@ -787,19 +787,19 @@ namespace Sugupuu
         return true; // till now only unknown linkTypeNr-s have been set here
 
       // No extra tokens, skip
-      if (parent1tokenTypeBack == "Z" || parent2.node.tokenL[tokenCount2 - 1].extratType == "Z")
+      if (parent1ExtraTypeBack == "Z" || parent2.node.tokenL[tokenCount2 - 1].extraType == "Z")
         return true;
 
-      if (parent1tokenTypeBack != parent2.node.tokenL[tokenCount2 - 1].extratType)
+      if (parent1ExtraTypeBack != parent2.node.tokenL[tokenCount2 - 1].extraType)
         return (bool)StringExtensions.ErrorMessage("Tabelis isiku " + child.name + " " + child.birthInOut + " " +
                                 prefix + "vanemate seos kirjeldatud vigaselt!!", "Viga!", false);
 
       // Controll codes
-      if (parent1tokenTypeBack != "Z" && parent1tokenTypeBack != "X" && parent1tokenTypeBack != "")
+      if (parent1ExtraTypeBack != "Z" && parent1ExtraTypeBack != "X" && parent1ExtraTypeBack != "")
         return (bool)StringExtensions.ErrorMessage("Tabelis isiku " + child.name + " " + child.birthInOut + " "
                               + prefix + "vanemate seos kirjeldatud vigaselt!!", "Viga!", false);
 
-      bool isEx = (parent1tokenTypeBack == "X" ? true : false);
+      bool isEx = (parent1ExtraTypeBack == "X" ? true : false);
 
       // Create coherent link between parents
       extraLinkParents12(parent1, parent2, isEx);
@@ -898,19 +898,19 @@ namespace Sugupuu
 
       // Check extra token - must be set, if not - problem, exit, no more check required
       int tokenCount = child.node.tokenL.Count;
-      string childTokenTypeBack = child.node.tokenL[tokenCount - 1].extratType;
+      string childExtraTypeBack = child.node.tokenL[tokenCount - 1].extraType;
       int childExtraNr = child.node.tokenL[tokenCount - 1].extraNr;
 
-      if (childTokenTypeBack == "X" && childExtraNr == 0)        // skip, step father error-link not set
+      if (childExtraTypeBack == "X" && childExtraNr == 0)        // skip, step father error-link not set
         return true;
 
       parent1 = personL[parentTLinks[0].nodeId - 1];    // Find first parent
 
       // Look for same token type back - in associated TreeLink lists
       List<TreeLink> childParentTLinks;
-      if (childTokenTypeBack == "X")
+      if (childExtraTypeBack == "X")
         childParentTLinks = parent1.node.links.Where(l => l.linkType == 4).ToList();
-      else if (childTokenTypeBack == "" || childTokenTypeBack == "a")
+      else if (childExtraTypeBack == "" || childExtraTypeBack == "a")
         childParentTLinks = parent1.node.links.Where(l => l.linkType == 3).ToList();
       else
         return (bool)StringExtensions.ErrorMessage("Tabelis isiku " + child.name + " " + child.birthInOut + " 2. vanema viide vigane!",
@@ -918,11 +918,11 @@ namespace Sugupuu
 
       int clpCount = childParentTLinks.Count;
 
-      if (clpCount == 0 && childTokenTypeBack == "")  // possible 성 with extra zero step - no gender adopted or step defined yet - skip
+      if (clpCount == 0 && childExtraTypeBack == "")  // possible 성 with extra zero step - no gender adopted or step defined yet - skip
         return true;
 
       // An unmarked plain parent token means partner number 1.
-      if (childTokenTypeBack == "" && childExtraNr == 0)
+      if (childExtraTypeBack == "" && childExtraNr == 0)
         childExtraNr = 1;
 
       parent2 = getSecondParent(personL, childParentTLinks, childExtraNr);
