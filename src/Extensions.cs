@@ -154,13 +154,10 @@ namespace Sugupuu
         public static Dictionary<int, int> nodeIdIndex(this List<Person> personL)
         {
             Dictionary<int, int> nIdIndex = new Dictionary<int, int>();
-            int personId;
             foreach (Person p in personL)
             {
-                personId = 0;
-                personId = p.pId;
                 // Throws on a duplicate nodeId.
-                nIdIndex.Add(p.nodeId, personId);
+                nIdIndex.Add(p.nodeId, p.pId);
             }
             return nIdIndex;
         }

@@ -59,9 +59,8 @@ namespace Sugupuu
         {
             // Only a current filter without a name can be stored. A named one is left as it is.
             if (chFExpr == null || chFExpr.dName != "") return;
-            DialogResult result = DialogResult.None;
             NimiUueleFiltrile f = new NimiUueleFiltrile();
-            result = f.ShowDialog(this);
+            DialogResult result = f.ShowDialog(this);
             f.Dispose();
             if (result == DialogResult.OK)
             {

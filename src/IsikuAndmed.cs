@@ -265,10 +265,9 @@ namespace Sugupuu
             relatedPId = sPuu.getConfigInt("relatedPId", -1);
             sortColumn = sPuu.getConfigInt("sortColumn", -1);
             int ssortD = sPuu.getConfigInt("sortD", -1); 
-            // Stored 0 is read back as Ascending (value 0) and any other non -1 value as
-            // Descending, so the stored number is the inverse of the enum value. -1 means no sort.
-            // Changing setConfig's encoding without changing this line flips the direction.
-            sortD = ssortD != -1 ? (System.ComponentModel.ListSortDirection)(ssortD != 0 ? 0 : 1) : (System.ComponentModel.ListSortDirection?)null;
+            // setConfig stores Descending as 0 and Ascending as 1; -1 means no sort. Changing
+            // setConfig's encoding without changing this line flips the direction.
+            sortD = ssortD != -1 ? (ssortD != 0 ? ListSortDirection.Ascending : ListSortDirection.Descending) : (ListSortDirection?)null;
         }
 
         private void IsikuAndmed_Load(object sender, EventArgs e)
@@ -670,7 +669,7 @@ namespace Sugupuu
         {
             // Only rows with both ends in the common set are deleted; links from a common person
             // to a person only in the current tree are kept.
-            var pRows = from r in sPuu.Relatives.Select(x => x) where commonKeys.Contains(r.PersonId) && commonKeys.Contains(r.PersonRelativeId) select r;
+            var pRows = from r in sPuu.Relatives where commonKeys.Contains(r.PersonId) && commonKeys.Contains(r.PersonRelativeId) select r;
             foreach (SuguPuuDataSet.RelativesRow r in pRows)
                 r.Delete();
             // AcceptChanges removes the rows marked deleted, so later iterations do not see them.
@@ -701,7 +700,7 @@ namespace Sugupuu
         {
             // The key is recomputed from row Name and Birth with the same 30-character cut as the
             // Person side, so both sides must use the same length.
-            SuguPuuDataSet.PersonRow row = (from r in personT.Where(r => r.Name.getBirthNameKey(r.Birth, 30) == p.getBirthNameKey(30)) select r).FirstOrDefault();
+            SuguPuuDataSet.PersonRow row = personT.Where(r => r.Name.getBirthNameKey(r.Birth, 30) == p.getBirthNameKey(30)).FirstOrDefault();
             if (row == null)
                 return -1;
             modifyrowFromPersonL(personT, row, p, mergeNewPref);
@@ -858,10 +857,9 @@ namespace Sugupuu
         private void deletePersonBtn_Click(object sender, EventArgs e)
         {
 
-            List<int> deletingPIdL = new List<int>();
             // Returns null when nothing is selected or the user cancels. It may also already have
             // moved curPId, roots and relatedPId away from the persons being deleted.
-            deletingPIdL = checkPrepareDelete();
+            List<int> deletingPIdL = checkPrepareDelete();
             if (deletingPIdL == null) return;
             waitBeginWorking();
 
@@ -1092,13 +1090,13 @@ namespace Sugupuu
 
         private bool personHasRelations(int personId)
         {
-            return suguPuuDataSet.Relatives.Select(r => r).Where(r => r.PersonId == personId).Any();
+            return suguPuuDataSet.Relatives.Where(r => r.PersonId == personId).Any();
         }
         // direct relation string  (may be more than one, comma seperated ) 
         // all direct relation rows  
         private SuguPuuDataSet.PersonRow personRowFromPId(int personId)
         {
-            List<SuguPuuDataSet.PersonRow> personRowL = suguPuuDataSet.Person.Select(r => r).Where(r => r.PersonId == personId).ToList<SuguPuuDataSet.PersonRow>();
+            List<SuguPuuDataSet.PersonRow> personRowL = suguPuuDataSet.Person.Where(r => r.PersonId == personId).ToList<SuguPuuDataSet.PersonRow>();
             return personRowL.Count == 0 ? null : personRowL[0];
         }
 
@@ -1107,7 +1105,7 @@ namespace Sugupuu
             // Assumes the first parent relation of Relatives is the one to Person through
             // PersonId, so Gender is the gender of PersonId.
             DataRelation pRelatives = suguPuuDataSet.Relatives.ParentRelations[0];
-            return suguPuuDataSet.Relatives.Select(r => r).Where(r => r.PersonId == personId && r.PersonRelativeId == relativeId)
+            return suguPuuDataSet.Relatives.Where(r => r.PersonId == personId && r.PersonRelativeId == relativeId)
                 .Select(r => new RelationTypeAndGender {relType = r.RelativeType , gender = r.GetParentRow(pRelatives).Field<string>("Gender") }).ToList <RelationTypeAndGender>();
         }
         private string personDirectRelationsString(int personId, int relativeId)
@@ -1174,13 +1172,13 @@ namespace Sugupuu
 
         private bool personHasRelation(int personId, int relativeId, EnumRelations relT)
         {
-            return suguPuuDataSet.Relatives.Select(r => r).Where(r => r.PersonId == personId && r.PersonRelativeId == relativeId && r.RelativeType == (int)relT).Any();
+            return suguPuuDataSet.Relatives.Where(r => r.PersonId == personId && r.PersonRelativeId == relativeId && r.RelativeType == (int)relT).Any();
         }
 
 
         private List<int> personHasRelationsList(int personId, int relativeId)
         {
-            return suguPuuDataSet.Relatives.Select(r => r).Where(r => (r.PersonId == personId && r.PersonRelativeId == relativeId)
+            return suguPuuDataSet.Relatives.Where(r => (r.PersonId == personId && r.PersonRelativeId == relativeId)
             || (r.PersonId == relativeId && r.PersonRelativeId == personId)).Select(r => r.RelativeType).ToList();
         }
 
@@ -1196,7 +1194,7 @@ namespace Sugupuu
 
         private List<SuguPuuDataSet.RelativesRow> personHasRelationsRows(int personId, int relativeId)
         {
-            return suguPuuDataSet.Relatives.Select(r => r).Where(x => (x.PersonId == personId && x.PersonRelativeId == relativeId)
+            return suguPuuDataSet.Relatives.Where(x => (x.PersonId == personId && x.PersonRelativeId == relativeId)
                         || (x.PersonId == relativeId && x.PersonRelativeId == personId)
                         ).ToList<SuguPuuDataSet.RelativesRow>();
         }
@@ -1234,8 +1232,7 @@ namespace Sugupuu
             if (directRelsL.Count == 0)
             {
                 List<Person> pTribalsAll = suguPuuDataSet.loadPRelatives(curPId, Rels.rTribalsAll);
-                int isChild;
-                Person relative = Person.getpersonListPerson(pTribalsAll, relatedPId, out isChild);
+                Person relative = Person.getpersonListPerson(pTribalsAll, relatedPId, out int ind);
                 relationStr = "Pole sugulane";
                 if (relative != null)
                 {
@@ -1747,7 +1744,7 @@ namespace Sugupuu
 
         private void refreshBindCombos()
         {
-            pAllBindPersons = suguPuuDataSet.loadPersons(false).Select(p => p).OrderBy(p => p.getNameKey()).ToList();
+            pAllBindPersons = suguPuuDataSet.loadPersons(false).OrderBy(p => p.getNameKey()).ToList();
             relatedPersonL.Text = suguPuuDataSet.getPersonNameBirthFromPId(relatedPId);
         }
 
@@ -2005,7 +2002,7 @@ namespace Sugupuu
             if (Globals.history.getPrevious(out result))
                 restoreFromHistoryItem(result);
             else
-                Debug.WriteLine($"ei saa eelmist kirjet!");
+                Debug.WriteLine("ei saa eelmist kirjet!");
         }
 
         private void restoreForwardBtn_Click(object sender, EventArgs e)
@@ -2059,13 +2056,12 @@ namespace Sugupuu
 
         private void filterDetailsBtn_Click(object sender, EventArgs e)
         {
-            DialogResult res = DialogResult.None;
             Filtrid filtersList = new Filtrid();
             // pass clones of viewFilter.fExpr and fExpressions to the dialog 
             Filtrid.chFExpr = viewFilter.fExpr == null ? null : viewFilter.fExpr.Clone();
             // The dialog edits clones, so Cancel leaves the live filter unchanged.
             Filtrid.chFExpressions = viewFilter.fExpressions.Select(fExpr => fExpr.Clone()).ToList();
-            res = filtersList.ShowDialog(this);
+            DialogResult res = filtersList.ShowDialog(this);
             if (res == DialogResult.OK)
             {
                 // A null expression from the dialog keeps the old fExpr instead of clearing it.
@@ -2080,10 +2076,9 @@ namespace Sugupuu
 
         private void relatedPersonChoiceBtn_Click(object sender, EventArgs e)
         {
-            DialogResult res = DialogResult.None;
             SeotavaIsikuValik seotava = new SeotavaIsikuValik();
             SeotavaIsikuValik.sPuu = suguPuuDataSet;
-            res = seotava.ShowDialog(this);
+            DialogResult res = seotava.ShowDialog(this);
             if (res == DialogResult.OK)
             {
                 relatedPId = SeotavaIsikuValik.resultPId;

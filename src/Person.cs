@@ -401,7 +401,7 @@ namespace Sugupuu
             if (relType < 1 || relType > 6) return;
             // Index matches the relation type number; slot 0 is unused.
             CompoundRelation[] relA = { null, Rels.rParents, Rels.rChildren, Rels.rPartners, Rels.rExPartners, Rels.rStepChildren, Rels.rStepParents };
-            List<Person> personL = (sPuu).loadPRelatives(parent.pId, relA[relType]);
+            List<Person> personL = sPuu.loadPRelatives(parent.pId, relA[relType]);
             // Only people already among personRelatives are kept, so numbering counts just the
             // relatives being coded.
             personL = personRelatives.Intersect(personL, new PersonEqualityComparer()).ToList(); //Filtreerime ainult reltoodi isikud

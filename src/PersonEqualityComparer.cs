@@ -45,8 +45,8 @@ namespace Sugupuu
             int hash = 17;
             hash = hash * 23 + p.pId.GetHashCode();
             hash = hash * 23 + p.name.GetHashCode();
-            hash = hash * 23 + p.birth.GetHashCode(); ;
-            hash = hash * 23 + p.gender.GetHashCode(); ;
+            hash = hash * 23 + p.birth.GetHashCode();
+            hash = hash * 23 + p.gender.GetHashCode();
             hash = hash * 23 + p.code.GetHashCode();
             hash = hash * 23 + p.rootRelation.GetHashCode();
             hash = hash * 23 + p.rootPId.GetHashCode();

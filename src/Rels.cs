@@ -228,76 +228,76 @@ namespace Sugupuu
         static Rels()
         {
             // Relations ==============================================================
-            rChildrenAll = new CompoundRelation("rChildrenAll", (string)null, _rChildrenAll);
+            rChildrenAll = new CompoundRelation("rChildrenAll", null, _rChildrenAll);
             rels.Add("rChildrenAll", rChildrenAll);
 
-            rChildren = new CompoundRelation("rChildren", (string)null, _rChildren);
+            rChildren = new CompoundRelation("rChildren", null, _rChildren);
             rels.Add("rChildren", rChildren);
 
-            rStepChildren = new CompoundRelation("rStepChildren", (string)null, _rStepChildren);
+            rStepChildren = new CompoundRelation("rStepChildren", null, _rStepChildren);
             rels.Add("rStepChildren", rStepChildren);
 
-            rDaughtersAll = new CompoundRelation("rDaughtersAll", (string)null, _rDaughtersAll);
+            rDaughtersAll = new CompoundRelation("rDaughtersAll", null, _rDaughtersAll);
             rels.Add("rDaughtersAll", rDaughtersAll);
 
-            rDaughters = new CompoundRelation("rDaughters", (string)null, _rDaughters);
+            rDaughters = new CompoundRelation("rDaughters", null, _rDaughters);
             rels.Add("rDaughters", rDaughters);
 
-            rStepDaughters = new CompoundRelation("rStepDaughters", (string)null, _rStepDaughters);
+            rStepDaughters = new CompoundRelation("rStepDaughters", null, _rStepDaughters);
             rels.Add("rStepDaughters", rStepDaughters);
 
-            rSonsAll = new CompoundRelation("rSonsAll", (string)null, _rSonsAll);
+            rSonsAll = new CompoundRelation("rSonsAll", null, _rSonsAll);
             rels.Add("rSonsAll", rSonsAll);
 
-            rSons = new CompoundRelation("rSons", (string)null, _rSons);
+            rSons = new CompoundRelation("rSons", null, _rSons);
             rels.Add("rSons", rSons);
 
-            rStepSons = new CompoundRelation("rStepSons", (string)null, _rStepSons);
+            rStepSons = new CompoundRelation("rStepSons", null, _rStepSons);
             rels.Add("rStepSons", rStepSons);
 
-            rParentsAll = new CompoundRelation("rParentsAll", (string)null, _rParentsAll);
+            rParentsAll = new CompoundRelation("rParentsAll", null, _rParentsAll);
             rels.Add("rParentsAll", rParentsAll);
 
-            rParents = new CompoundRelation("rParents", (string)null, _rParents);
+            rParents = new CompoundRelation("rParents", null, _rParents);
             rels.Add("rParents", rParents);
 
-            rStepParents = new CompoundRelation("rStepParents", (string)null, _rStepParents);
+            rStepParents = new CompoundRelation("rStepParents", null, _rStepParents);
             rels.Add("rStepParents", rStepParents);
 
-            rMother = new CompoundRelation("rMother", (string)null, _rMother);
+            rMother = new CompoundRelation("rMother", null, _rMother);
             rels.Add("rMother", rMother);
 
-            rStepMother = new CompoundRelation("rStepMother", (string)null, _rStepMother);
+            rStepMother = new CompoundRelation("rStepMother", null, _rStepMother);
             rels.Add("rStepMother", rStepMother);
 
-            rMotherAll = new CompoundRelation("rMotherAll", (string)null, _rMotherAll);
+            rMotherAll = new CompoundRelation("rMotherAll", null, _rMotherAll);
             rels.Add("rMotherAll", rMotherAll);
 
-            rFather = new CompoundRelation("rFather", (string)null, _rFather);
+            rFather = new CompoundRelation("rFather", null, _rFather);
             rels.Add("rFather", rFather);
 
-            rStepFather = new CompoundRelation("rStepFather", (string)null, _rStepFather);
+            rStepFather = new CompoundRelation("rStepFather", null, _rStepFather);
             rels.Add("rStepFather", rStepFather);
 
-            rFatherAll = new CompoundRelation("rFatherAll", (string)null, _rFatherAll);
+            rFatherAll = new CompoundRelation("rFatherAll", null, _rFatherAll);
             rels.Add("rFatherAll", rFatherAll);
 
-            rPartnersAll = new CompoundRelation("rPartnersAll", (string)null, _rPartnersAll);
+            rPartnersAll = new CompoundRelation("rPartnersAll", null, _rPartnersAll);
             rels.Add("rPartnersAll", rPartnersAll);
 
-            rPartners = new CompoundRelation("rPartners", (string)null, _rPartners);
+            rPartners = new CompoundRelation("rPartners", null, _rPartners);
             rels.Add("rPartners", rPartners);
 
-            rExPartners = new CompoundRelation("rExPartners", (string)null, _rExPartners);
+            rExPartners = new CompoundRelation("rExPartners", null, _rExPartners);
             rels.Add("rExPartners", rExPartners);
 
-            rSelf = new CompoundRelation("rSelf", (string)null, _rSelf);
+            rSelf = new CompoundRelation("rSelf", null, _rSelf);
             rels.Add("rSelf", rSelf);
 
-            rSelfFemale = new CompoundRelation("rSelfFemale", (string)null, _rSelfFemale);
+            rSelfFemale = new CompoundRelation("rSelfFemale", null, _rSelfFemale);
             rels.Add("rSelfFemale", rSelfFemale);
 
-            rSelfMale = new CompoundRelation("rSelfMale", (string)null, _rSelfMale);
+            rSelfMale = new CompoundRelation("rSelfMale", null, _rSelfMale);
             rels.Add("rSelfMale", rSelfMale);
 
             // The person is their own parent's child, so Except with rSelf is required. Without it

@@ -23,7 +23,7 @@ namespace Sugupuu
       if (sPuu == null) return new List<Person>();
 
       if (!allData)
-        return (from r in sPuu.Person.Select(r => r)
+        return (from r in sPuu.Person
                 select new Person()
                 {
                   pId = r.PersonId,
@@ -36,7 +36,7 @@ namespace Sugupuu
                   relationsKey = r.RelationsKey
                 }).ToList();
       else
-        return (from r in sPuu.Person.Select(r => r)
+        return (from r in sPuu.Person
                 select new Person()
                 {
                   pId = r.PersonId,
@@ -69,9 +69,9 @@ namespace Sugupuu
         // An empty gender filter means any gender, and the input list is returned as it is, not
         // copied.
         if (rel.gender == "")
-          return (personL);
+          return personL;
 		else
-		  return (from p in personL select p).Where(p => p.gender == rel.gender).ToList();
+		  return personL.Where(p => p.gender == rel.gender).ToList();
       }
 
       // Relatives has its Person parent relation at index 0; name, birth and gender of the
@@ -81,7 +81,7 @@ namespace Sugupuu
       IEnumerable<Person> al;
       if (rel.gender == "")
         al = 
-             from r in sPuu.Relatives.Select(r => r).Where(r => personL.Contains(new Person { pId = r.PersonId }, new PersonEqualityComparer())
+             from r in sPuu.Relatives.Where(r => personL.Contains(new Person { pId = r.PersonId }, new PersonEqualityComparer())
              && rel.rTList.Contains(r.RelativeType))
              select new Person()
              {
@@ -93,7 +93,7 @@ namespace Sugupuu
              };
       else
         al =
-             from r in sPuu.Relatives.Select(r => r).Where(r => personL.Contains(new Person { pId = r.PersonId }, new PersonEqualityComparer())
+             from r in sPuu.Relatives.Where(r => personL.Contains(new Person { pId = r.PersonId }, new PersonEqualityComparer())
              && rel.rTList.Contains(r.RelativeType)
              && r.GetParentRow(pRelatives).Field<string>("Gender") == rel.gender)
              select new Person()
@@ -124,11 +124,8 @@ namespace Sugupuu
       // -3 and 3 both run three passes.
       int itNr = rel.rCycle > 0 ? rel.rCycle : -rel.rCycle;
 
-      int repDepth = rel.rChLengthFilter > 0 ? rel.rChLengthFilter : -rel.rChLengthFilter;
-
-      // This flag is never read; itNr of zero is only decremented, so with rCycle 0 the loop ends
-      // only when a pass finds nobody new.
-      bool rcycleIsZero = rel.rCycle == 0;
+      // itNr of zero is only decremented, so with rCycle 0 the loop ends only when a pass finds
+      // nobody new.
       bool toTheBottom = rel.rCycle <= 0;
 
       while (true)
@@ -799,7 +796,7 @@ namespace Sugupuu
         return (bool)StringExtensions.ErrorMessage("Tabelis isiku " + child.name + " " + child.birthInOut + " "
                               + prefix + "vanemate seos kirjeldatud vigaselt!!", "Viga!", false);
 
-      bool isEx = (parent1ExtraTypeBack == "X" ? true : false);
+      bool isEx = parent1ExtraTypeBack == "X";
 
       // Create coherent link between parents
       extraLinkParents12(parent1, parent2, isEx);
@@ -1106,7 +1103,7 @@ namespace Sugupuu
     // Read Config DataTable ints
     public static int getConfigInt(this SuguPuuDataSet sPuu, string name, int defValue = -1)
     {
-      List<SuguPuuDataSet.ConfigRow> rowL = sPuu.Config.Select(r => r).Where(r => r.Name == name && r.Type == "Int").ToList();
+      List<SuguPuuDataSet.ConfigRow> rowL = sPuu.Config.Where(r => r.Name == name && r.Type == "Int").ToList();
       if (rowL.Count == 0)
         return defValue;
 
@@ -1117,7 +1114,7 @@ namespace Sugupuu
     // Read Config DataTable boolean
     public static bool getConfigBoolean(this SuguPuuDataSet sPuu, string name, bool defValue = false)
     {
-      List<SuguPuuDataSet.ConfigRow> rowL = sPuu.Config.Select(r => r).Where(r => r.Name == name && r.Type == "Boolean").ToList();
+      List<SuguPuuDataSet.ConfigRow> rowL = sPuu.Config.Where(r => r.Name == name && r.Type == "Boolean").ToList();
       if (rowL.Count == 0)
         return defValue;
 
@@ -1132,7 +1129,7 @@ namespace Sugupuu
 
       if (sPuu == null) return retV;
 
-      List<SuguPuuDataSet.ConfigRow> rowL = sPuu.Config.Select(r => r).Where(r => r.Name == name && r.Type == "Int").ToList();
+      List<SuguPuuDataSet.ConfigRow> rowL = sPuu.Config.Where(r => r.Name == name && r.Type == "Int").ToList();
       if (rowL.Count == 0)
         return retV;
 
@@ -1154,7 +1151,7 @@ namespace Sugupuu
     // Read Config DataTable json
     public static string getConfigJson(this SuguPuuDataSet sPuu, string name, string defValue = null)
     {
-      List<SuguPuuDataSet.ConfigRow> rowL = sPuu.Config.Select(r => r).Where(r => r.Name == name && r.Type == "Json").ToList();
+      List<SuguPuuDataSet.ConfigRow> rowL = sPuu.Config.Where(r => r.Name == name && r.Type == "Json").ToList();
       if (rowL.Count == 0)
         return defValue;
 
@@ -1166,7 +1163,7 @@ namespace Sugupuu
     {
       if (sPuu == null) return;
 
-      List<SuguPuuDataSet.ConfigRow> rowL = sPuu.Config.Select(r => r).Where(r => r.Name == name && r.Type == "Int").ToList();
+      List<SuguPuuDataSet.ConfigRow> rowL = sPuu.Config.Where(r => r.Name == name && r.Type == "Int").ToList();
       // Old rows for this name are deleted and accepted first, so the new rows with indexes from 0
       // do not mix with stale ones.
       foreach (var r in rowL)

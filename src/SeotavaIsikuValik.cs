@@ -88,8 +88,6 @@ namespace Sugupuu
 
         private void goToPId(int pId, int pIdColumn=3)
         {
-            string id = pId.ToString();
-
             relPGV.ClearSelection();
 
             int rowIx = -1;

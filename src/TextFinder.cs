@@ -101,8 +101,6 @@ namespace Sugupuu
 
         public static List<int> findPIdsFromPersonTable(string findTxt, TextFindModes findMode, TextFindFields findField, SuguPuuDataSet sPuu)
         {
-            var findName = findTxt;
-            var findMode2 = findMode;
             List<SearchListItem> findL;
             // Any value other than Name and All falls through to the extended field list.
             switch (findField)
@@ -117,7 +115,7 @@ namespace Sugupuu
                     findL = getSearchListFromAllExtendedFields(sPuu);
                     break;
             }
-            return findPIdsFromSearchList(findName, findMode2, findL);
+            return findPIdsFromSearchList(findTxt, findMode, findL);
         }
 
         public static List<int> findPIdsFromPersonL(string findName, TextFindModes findMode, TextFindFields findField, List<Person> personL)
@@ -210,7 +208,7 @@ namespace Sugupuu
             // This must run before the masked-blank replacement. Otherwise the second backslash
             // and the space of a doubled backslash would be read as a masked blank.
             findTxt = findTxt.Replace(@"\\ ", @"\ZZZ "); // Protects escapesequence for findTxt's regexp \ZZZ
-            findTxt = findTxt.Replace(@"\ ", " ".Replace(" ","\u00A0")).Trim(); //Replaces masked blanks in searchtext with special space after protection for backslash
+            findTxt = findTxt.Replace(@"\ ", "\u00A0").Trim(); //Replaces masked blanks in searchtext with special space after protection for backslash
             // Catches text that held only spaces before Trim.
             if (findTxt == "") return null;
             List<string> words = findTxt.SplitToWords(' ');

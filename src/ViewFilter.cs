@@ -262,7 +262,7 @@ namespace Sugupuu
         {
             // This edits only the cached id list; fExpr is unchanged, so the next refresh brings
             // the removed people back.
-            filterPIds = filterPIds?.Except(removeL).Distinct().ToList(); ;
+            filterPIds = filterPIds?.Except(removeL).Distinct().ToList();
             filterShowNameNumber(sPuu);
         }
         // State
