@@ -392,7 +392,7 @@ namespace Sugupuu
 
 
     // Labels each person by rId - by RootPId - number of tribe for the root person - ie number of root person!!
-    // for use with loadDataToEFxxx (load XML)  -   uses overloaded methods
+    // uses overloaded methods
     public static bool fillPersonCodes(this SuguPuuDataSet sPuu, List<int> rIdL, List<Person> personL)
     {
       if (rIdL == null || !personL.Any()) return false;
@@ -579,7 +579,6 @@ namespace Sugupuu
         // values.
         csvR.Configuration.PrepareHeaderForMatch = (header, index) => header.ToLower();
 
-        // ERR_BAD_CSV
         csvR.Configuration.HeaderValidated = null;
         csvR.Configuration.MissingFieldFound = null;
 
@@ -610,14 +609,13 @@ namespace Sugupuu
 
 
     //fillPersonNodesFromCode 
-    // chopCsvCode:
-    //    person.node.nCode - previous "parent code" to checked code era - when chop  (~ Codes)
-    //    person.node.tokenL - chopped node code into tokens
-    //    person.node.links - with links on each iteration
-    // 0. sets node = null if code "" !! final node done for isik when some code contains such token 
-    // 1. creates DictionaryParent - Person - чтобы знать их Person 
-    // 2. calls fillPersonLinks - teeme vanem-laps-viited ja sooviaga Viide-laps -> Vanem.Viited +(6+6) + Viidud +(12+12) + Viide.Viited -> центизлить связи!
-    // 3. calls fillLinks4Extra - взаимные связи - связи 5 и 6  
+    //    person.node.nCode - the normalised code, by which the person's children find it
+    //    person.node.tokenL - the code split into tokens
+    //    person.node.links - the links made from the tokens
+    // 0. sets node = null if code "" 
+    // 1. indexes the persons by nCode
+    // 2. calls fillPersonNodesParentsLinks - parent and child links
+    // 3. calls fillExtraRelationsLinks and fillSecondParentLinks - links between two parents and to the second parent
     private static List<Person> fillPersonNodesFromCode(this List<Person> personL)
     {
       if (personL == null) return null;
@@ -640,7 +638,7 @@ namespace Sugupuu
                                 " lugemisel süntaksiviga!", "!!!", null);
       }
 
-      // generate DictionaryParent
+      // index the persons by nCode
       Person checkFirstPerson;
       // Codes must be unique and so must name plus birth; on failure checkFirstPerson holds the
       // person involved.
@@ -657,10 +655,9 @@ namespace Sugupuu
     }
 
 
-    // fillPersonLinks
+    // fillPersonNodesParentsLinks
     // Call from fillPersonNodesFromCode
     // updates List<Person>
-    // chopCsvCode:
     //    person.node.nCode - to link person to mapped person parent (~Codes) - which serves as index
     //    person.node.tokenL - node code converted chopped code into tokens - for link creation
     private static List<Person> fillPersonNodesParentsLinks(this List<Person> personL, Dictionary<string, Person> nCodeIdx)
@@ -696,7 +693,7 @@ namespace Sugupuu
         if (!nCodeIdx.TryGetValue(parentCode, out parent))
             return (List<Person>)StringExtensions.ErrorMessage("Tabelis isikule koodiga " + childCode + " puudu isik koodiga " + parentCode, "Viga!", null);
 
-        //Link parent infoFillPersonNodes     // Person with ORIGINAL nodeId is a parent
+        //Link parent info     // Person with ORIGINAL nodeId is a parent
         TreeLink nTLDad = new TreeLink();
         nTLDad.nodeId = child.nodeId;
         // Link type
@@ -714,7 +711,7 @@ namespace Sugupuu
                            (tokenTypeBack == "v" ? 5 : (tokenTypeBack == "l" ? 6 : 7))))));
         // A -1 on the child's parent link marks the second parent as not yet resolved;
         // linkSecondParent looks only at such links.
-        nTLChild.linkTypeNr = -1;      // если нет нумерации - значит не было V и L - т.е. просто никакой связи типа было нет - и нумерации не нужно
+        nTLChild.linkTypeNr = -1;
         child.node.links.Add(nTLChild);
       }
 
@@ -722,7 +719,7 @@ namespace Sugupuu
     }
 
 
-    // fillLinks4Extra - extrenal - exceptional cases - double step? device - for two steps?
+    // fillExtraRelationsLinks
     // Call from fillPersonNodesFromCode
     // 1. checks step patterns in two parents ONLY - if some translates to next generation!
     // 2. then adds 2 more coherent links: 11 and 12 for both parents - set between them
@@ -745,7 +742,6 @@ namespace Sugupuu
       return personL;
     }
 
-    // Update first
     private static bool extraLinkParents(this List<Person> personL, Person child, bool isStep)
     {
       Person parent1, parent2;
@@ -769,8 +765,6 @@ namespace Sugupuu
       // nodeId is 1-based and equals the position in the list at this stage.
       parent1 = personL[parentTLinks[0].nodeId - 1];
       parent2 = personL[parentTLinks[1].nodeId - 1];
-
-      // Step 1 - Check both parents - code after code, TreeLink after TreeLink (2 types of parents)
 
       // Code to parent 1
       int tokenCount = parent1.node.tokenL.Count;
@@ -842,7 +836,7 @@ namespace Sugupuu
       linkType = isStep ? 6 : 1;
       nTL.linkType = linkType;
       nTL.nodeId = parent2.nodeId;       // parent2 nodeId
-      nTL.linkTypeNr = -1;               // starting linkTypeNr, once:  -1 (not set) - by code-based loop process: bezRoot n desc till NONE AT ALL
+      nTL.linkTypeNr = -1;               // starting linkTypeNr, once:  -1 (not set)
       child.node.links.Add(nTL);
     }
 
@@ -855,14 +849,10 @@ namespace Sugupuu
     // 2. if found: writes gender-second parent by child pId into node.links List
     // 3. errors - returns List<Person> == null
 
-    // (Persons order and 0A can influence - 
-    //	ForExample: "나5Х2V - 2nd father is Z" in two orders - 
-    //	depends on order in Rels.lTypSplitDict)
     private static List<Person> fillSecondParentLinks(this List<Person> personL)
     {
       if (personL == null) return null;
 
-	  // код берется от исходного, в ходе - не меняем
       foreach (var child in personL)
       {
         if (child.node == null) continue;  //null - used only for  grouping in tables by tribe [rootPerson's code]
@@ -890,7 +880,7 @@ namespace Sugupuu
 
       // Only a child with exactly one unresolved parent link of this kind is handled. Once a
       // second parent is added, the same child is not processed again.
-      if (parentTLinks.Count != 1)   // при парном коде типа "나4R - 나10R" - нет ни одного нулевого лягает!  // не берем вторые один раз при Change - при повторном сработает только если было ранее добавлено
+      if (parentTLinks.Count != 1)
         return true;
 
       // Check extra token - must be set, if not - problem, exit, no more check required
@@ -915,7 +905,7 @@ namespace Sugupuu
 
       int clpCount = childParentTLinks.Count;
 
-      if (clpCount == 0 && childExtraTypeBack == "")  // possible 성 with extra zero step - no gender adopted or step defined yet - skip
+      if (clpCount == 0 && childExtraTypeBack == "")
         return true;
 
       // An unmarked plain parent token means partner number 1.
@@ -975,7 +965,7 @@ namespace Sugupuu
     // 4. returns DataSet
     public static SuguPuuDataSet writePersonLToDataSet(this SuguPuuDataSet sPuu, List<Person> personL)
     { 
-      // clear - триггером не предусмотрено
+      // clear
       sPuu.Clear();
 
       // Fill DataTable - creates only "used" rows!!
@@ -1007,9 +997,9 @@ namespace Sugupuu
 
         // PersonId is filled by the column's auto-increment as soon as the row is added, so it can
         // be copied back right away.
-        person.pId = (int)nPerson["PersonId"];       // INDENTITY SET!!!
+        person.pId = (int)nPerson["PersonId"];
       }
-      sPuu.Person.AcceptChanges();   // for IDENTITY - get pId - per pId!!! - insert - properties SqlDataReader!!!
+      sPuu.Person.AcceptChanges();
 
       // Link targets are still 1-based list positions and must become PersonIds before Relatives
       // rows are written.
@@ -1043,7 +1033,7 @@ namespace Sugupuu
           sPuu.Relatives.Rows.Add(nRelative);
         }
       }
-      sPuu.Relatives.AcceptChanges();   // for IDENTITY - get pId - per pId!!! - insert - properties SqlDataReader!!!
+      sPuu.Relatives.AcceptChanges();
 
       return sPuu;
     }
@@ -1055,7 +1045,7 @@ namespace Sugupuu
       int codeBasedPid;
       for (int i = 0; i < personL.Count; i++)
       {
-        personL[i].nodeId = personL[i].pId;  // issetitega else'ga - see ei toimiks!!! - personL[i].node alati pole: null!!!
+        personL[i].nodeId = personL[i].pId;
         if (personL[i].node != null)
         {
           for (int j = 0; j < personL[i].node.links.Count; j++)
@@ -1207,12 +1197,11 @@ namespace Sugupuu
 
 
     // Calculates fields into Person table: NameKey, rootPId, rootRoll, relationsKey, Code
-    // Call from fetchData inside ?Context usage - works ok!
     public static List<Person> calcFillFields(this SuguPuuDataSet sPuu)
     {
       if (sPuu == null) return null;
 
-      // Get code - root - persons - once only for set of tables as setRootRelationKeyCode in DataSet - if XML or if recalc by user
+      // Get root persons
       List<int> rootPIdL = sPuu.getConfigIntList("rootPIdL");
 
       // Result - used in child forms as dataSource 
@@ -1380,7 +1369,7 @@ namespace Sugupuu
     }
 
 
-    // Check inside List - Version C - returns List<Person>
+    // Check inside List - returns List<Person>
     // of Person related to pId1 via N association relations - stored also in List
     // Does the List contain  pId2?
     public static bool areRelatedViaRels(this SuguPuuDataSet sPuu, int pId1, int pId2, CompoundRelation rel)
