@@ -434,14 +434,14 @@ namespace Sugupuu
         /// The minimum date means "unknown", matching what the date helpers return for an empty or
         /// bad value.
         /// </summary>
-        public DateTime birth { get; set; } = new DateTime(1, 1, 1);
+        public DateTime birth { get; set; } = DateTime.MinValue;
         public string birthInOut { get; set; } = "";
-        public DateTime death { get; set; } = new DateTime(1, 1, 1);
+        public DateTime death { get; set; } = DateTime.MinValue;
         public string deathInOut { get; set; } = "";
         public string gender { get; set; } = "";
-        public DateTime controlDate { get; set; } = new DateTime(1, 1, 1);
+        public DateTime controlDate { get; set; } = DateTime.MinValue;
         public string controlDateInOut { get; set; } = "";
-        public DateTime marriage { get; set; } = new DateTime(1, 1, 1);
+        public DateTime marriage { get; set; } = DateTime.MinValue;
         public string marriageInOut { get; set; } = "";
         public string mobile { get; set; } = "";
         public string phone { get; set; } = "";
