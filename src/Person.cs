@@ -273,7 +273,7 @@ namespace Sugupuu
                 codeString.Append(relStr);
                 if (relType == 1) codeString.Append(getParentsRelationStr(p, m, personRelatives, sPuu));
                 if (relType == 6) codeString.Append(getStepParentsRelationStr(p, m, personRelatives, sPuu));
-                // Note the swapped arguments: m is passed as the child and p as the parent.
+                // In a child (2) or step-child (5) record m is the child and p the parent.
                 if (relType == 2) codeString.Append(getPartnerNrStr(m, p, personRelatives, sPuu)); //outher outherPartnerNr=2
                 if (relType == 5) codeString.Append(getPartnerNrStrForSteps(m, p, personRelatives, sPuu)); //outher outherPartnerNr=2
             }
